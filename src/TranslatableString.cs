@@ -39,17 +39,17 @@ namespace Localization
 		}
 
 		/// <summary>
-		/// Placeholders like {0} take p in order; a malformed format or too few values logs the
+		/// Placeholders like {0} take args in order; a malformed format or too few values logs the
 		/// error and returns the unformatted text.
 		/// </summary>
-		public string GetTranslatedString(LanguageSubset language, params string[] p)
+		public string GetTranslatedString(LanguageSubset language, params string[] args)
 		{
 			string translatedString = GetTranslatedString(language);
-			if (p != null)
+			if (args != null)
 			{
 				try
 				{
-					translatedString = string.Format(translatedString, p);
+					translatedString = string.Format(translatedString, args);
 				}
 				catch (System.FormatException exception)
 				{
@@ -66,9 +66,9 @@ namespace Localization
 			return GetTranslatedString(CurrentLanguage.Language);
 		}
 
-		public string GetCurrentLaguageString(params string[] p)
+		public string GetCurrentLaguageString(params string[] args)
 		{
-			return GetTranslatedString(CurrentLanguage.Language, p);
+			return GetTranslatedString(CurrentLanguage.Language, args);
 		}
 
 		/// <summary>
